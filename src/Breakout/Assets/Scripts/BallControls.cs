@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class BallControls : MonoBehaviour{
+    public virtual void Start (){
+    }
+    
+    public virtual void Update (){
+    }
+    
+}

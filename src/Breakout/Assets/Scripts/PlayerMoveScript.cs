@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class PlayerMoveScript : MonoBehaviour{
+    public float movementSpeed = 10;
+    public virtual void Update (){
+        if (Input.GetKey(KeyCode.W)){
+            var VerticalMovement = movementSpeed;
+            var Velocity = gameObject.rigidbody2D.velocity;
+            Velocity.y = VerticalMovement;
+            gameObject.rigidbody2D.velocity = Velocity;
+        }
+        else{
+            if (Input.GetKey(KeyCode.S)){
+                var VerticalMovement = movementSpeed * - 1;
+                var Velocity = gameObject.rigidbody2D.velocity;
+                Velocity.y = VerticalMovement;
+                gameObject.rigidbody2D.velocity = Velocity;
+            }
+            else{
+                var VerticalMovement = 0;
+                var Velocity = gameObject.rigidbody2D.velocity;
+                Velocity.y = VerticalMovement;
+                gameObject.rigidbody2D.velocity = Velocity;
+            }
+        }
+    }
+    
+}
