@@ -1,0 +1,122 @@
+// Host program: does Unity's part for Breakout Vs. (builds the levels, runs a frame a line of typed input, dispatches collisions, loads levels, quits).
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Host{
+    public static string level;
+    public static List<GameObject> objects = new List<GameObject>();
+    static int frames;
+    static readonly string[] walls = { "TopWall", "BottomWall", "LeftWall", "RightWall" };
+    
+    public static void Main (){
+        Load("Breakout Vs.");
+        string line;
+        while ((line = Console.ReadLine()) != null && Frame(line)){
+        }
+    }
+    
+    public static void Load (string name){
+        level = name;
+        frames = 0;
+        objects.Clear();
+        Application.levelToLoad = null;
+        Application.quitting = false;
+        if (name == "Breakout Vs."){
+            var cam = Add("Main Camera").AddComponent<Camera>();
+            var ball = Add("Ball");
+            ball.AddComponent<Rigidbody2D>();
+            ball.AddComponent<BallScript>();
+            ball.AddComponent<BallControls>();
+            var border = cam.gameObject.AddComponent<BorderScript>();
+            border.mainCam = cam;
+            border.Player01 = Paddle("Player01").AddComponent<PlayerMoveScript>().gameObject.transform;
+            border.Player02 = Paddle("Player02").AddComponent<RightPlayerScript>().gameObject.transform;
+            border.topWall = Add(walls[0]).AddComponent<BoxCollider2D>();
+            border.bottomWall = Add(walls[1]).AddComponent<BoxCollider2D>();
+            border.leftWall = Add(walls[2]).AddComponent<BoxCollider2D>();
+            border.rightWall = Add(walls[3]).AddComponent<BoxCollider2D>();
+            for (var i = 0; i < 40; i++){
+                var block = Add("Block " + i, i < 20 ? "Block" : "Block2");
+                block.AddComponent<BoxCollider2D>();
+                block.AddComponent<BlockScript>();
+            }
+        }
+        Add("GameTotals").AddComponent<GameTotalsScript>();
+        Send("Start");
+    }
+    
+    static GameObject Add (string name, string tag = "Untagged"){
+        var obj = new GameObject(name){ tag = tag };
+        objects.Add(obj);
+        return obj;
+    }
+    
+    static GameObject Paddle (string name){
+        var paddle = Add(name, "Player");
+        paddle.AddComponent<Rigidbody2D>();
+        paddle.AddComponent<BoxCollider2D>();
+        return paddle;
+    }
+    
+    static GameObject Find (string word) => objects.Find(o => !o.destroyed && (o.name == word || o.tag == word));
+    
+    static void Send (string message, GameObject only = null, object argument = null){
+        foreach (var obj in objects.ToArray()){
+            foreach (var component in obj.components.ToArray()){
+                if (only == null || obj == only){
+                    component.GetType().GetMethod(message)?.Invoke(component, argument == null ? null : new[]{ argument });
+                }
+            }
+        }
+    }
+    
+    public static bool Frame (string line){
+        frames++;
+        Input.held.Clear();
+        var ball = Find("Ball");
+        foreach (var word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries)){
+            if (Enum.TryParse(word, out KeyCode key) && Enum.IsDefined(key)){
+                Input.held.Add(key);
+            }
+            else if (ball != null && Find(word)?.GetComponent<Collider2D>() is Collider2D other){
+                var velocity = ball.rigidbody2D.velocity;
+                if (word == "TopWall" || word == "BottomWall"){
+                    velocity.y = -velocity.y;
+                }
+                else{
+                    velocity.x = -velocity.x;
+                }
+                ball.rigidbody2D.velocity = velocity;
+                Send("OnCollisionEnter2D", ball, new Collision2D{ collider = other });
+            }
+        }
+        Send("Update");
+        objects.RemoveAll(o => o.destroyed);
+        if (Application.levelToLoad != null && !Application.quitting){
+            Load(Application.levelToLoad);
+        }
+        Print();
+        return !Application.quitting;
+    }
+    
+    static void Print (){
+        var ball = Find("Ball");
+        if (ball == null){
+            Console.WriteLine(level);
+            return;
+        }
+        var script = ball.GetComponent<BallScript>();
+        var line = $"{level} | ball {ball.rigidbody2D.velocity} BallSpeed {script.BallSpeed}";
+        foreach (var name in new[]{ "Player01", "Player02" }){
+            var paddle = Find(name);
+            line += $" | {name} x {paddle.transform.position.x} vy {paddle.rigidbody2D.velocity.y}";
+        }
+        line += $" | Block {objects.FindAll(o => o.tag == "Block").Count} Block2 {objects.FindAll(o => o.tag == "Block2").Count} | TotalBricksLeft {script.TotalBricksLeft} TotalBricksLeft2 {script.TotalBricksLeft2}";
+        Console.WriteLine(line);
+        foreach (var name in frames == 1 ? walls : new string[0]){
+            var wall = Find(name).GetComponent<BoxCollider2D>();
+            Console.WriteLine($"{name} center {wall.center} size {wall.size}");
+        }
+    }
+}
