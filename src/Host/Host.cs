@@ -43,7 +43,7 @@ public static class Host{
             }
         }
         Add("GameTotals").AddComponent<GameTotalsScript>();
-        Send("Start");
+        Send("Start", objects.ToArray());
     }
     
     static GameObject Add (string name, string tag = "Untagged"){
@@ -61,12 +61,10 @@ public static class Host{
     
     static GameObject Find (string word) => objects.Find(o => !o.destroyed && (o.name == word || o.tag == word));
     
-    static void Send (string message, GameObject only = null, object argument = null){
-        foreach (var obj in objects.ToArray()){
+    static void Send (string message, GameObject[] receivers, params object[] arguments){
+        foreach (var obj in receivers){
             foreach (var component in obj.components.ToArray()){
-                if (only == null || obj == only){
-                    component.GetType().GetMethod(message)?.Invoke(component, argument == null ? null : new[]{ argument });
-                }
+                component.GetType().GetMethod(message)?.Invoke(component, arguments);
             }
         }
     }
@@ -88,10 +86,10 @@ public static class Host{
                     velocity.x = -velocity.x;
                 }
                 ball.rigidbody2D.velocity = velocity;
-                Send("OnCollisionEnter2D", ball, new Collision2D{ collider = other });
+                Send("OnCollisionEnter2D", new[]{ ball }, new Collision2D{ collider = other });
             }
         }
-        Send("Update");
+        Send("Update", objects.ToArray());
         objects.RemoveAll(o => o.destroyed);
         if (Application.levelToLoad != null && !Application.quitting){
             Load(Application.levelToLoad);
