@@ -30,8 +30,8 @@ public static class Host{
             ball.AddComponent<BallControls>();
             var border = cam.gameObject.AddComponent<BorderScript>();
             border.mainCam = cam;
-            border.Player01 = Paddle("Player01").AddComponent<PlayerMoveScript>().gameObject.transform;
-            border.Player02 = Paddle("Player02").AddComponent<RightPlayerScript>().gameObject.transform;
+            border.Player01 = Paddle<PlayerMoveScript>("Player01");
+            border.Player02 = Paddle<RightPlayerScript>("Player02");
             border.topWall = Add(walls[0]).AddComponent<BoxCollider2D>();
             border.bottomWall = Add(walls[1]).AddComponent<BoxCollider2D>();
             border.leftWall = Add(walls[2]).AddComponent<BoxCollider2D>();
@@ -52,11 +52,12 @@ public static class Host{
         return obj;
     }
     
-    static GameObject Paddle (string name){
+    static Transform Paddle<T> (string name) where T : Component, new(){
         var paddle = Add(name, "Player");
         paddle.AddComponent<Rigidbody2D>();
         paddle.AddComponent<BoxCollider2D>();
-        return paddle;
+        paddle.AddComponent<T>();
+        return paddle.transform;
     }
     
     static GameObject Find (string word) => objects.Find(o => !o.destroyed && (o.name == word || o.tag == word));
