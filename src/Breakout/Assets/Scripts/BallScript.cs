@@ -12,24 +12,24 @@ public class BallScript : MonoBehaviour{
     }
     
     public virtual void OnCollisionEnter2D (Collision2D collisionInfo){
-        if ((collisionInfo.collider.tag == "Player")){
-            if ((BallSpeed <= 34)){
+        if (collisionInfo.collider.tag == "Player"){
+            if (BallSpeed <= 34){
                 BallSpeed++;
             }
-            var VerticalSpeed = (((rigidbody2D.velocity.y / 2) + (collisionInfo.collider.rigidbody2D.velocity.y / 3)) + 5);
+            var VerticalSpeed = rigidbody2D.velocity.y / 2 + collisionInfo.collider.rigidbody2D.velocity.y / 3 + 5;
             var Velocity = rigidbody2D.velocity;
             Velocity.y = VerticalSpeed;
             rigidbody2D.velocity = Velocity;
             Debug.Log(BallSpeed);
         }
         else{
-            if ((collisionInfo.collider.tag == "Block")){
+            if (collisionInfo.collider.tag == "Block"){
                 Debug.Log(TotalBricksLeft);
                 Destroy(collisionInfo.collider.gameObject);
                 TotalBricksLeft--;
             }
             else{
-                if ((collisionInfo.collider.tag == "Block2")){
+                if (collisionInfo.collider.tag == "Block2"){
                     Debug.Log(TotalBricksLeft2);
                     Destroy(collisionInfo.collider.gameObject);
                     TotalBricksLeft2--;
@@ -39,22 +39,22 @@ public class BallScript : MonoBehaviour{
     }
     
     public virtual void Update (){
-        if ((TotalBricksLeft <= 0)){
+        if (TotalBricksLeft <= 0){
             Application.LoadLevel("Win Screen P2");
         }
-        if ((TotalBricksLeft2 <= 0)){
+        if (TotalBricksLeft2 <= 0){
             Application.LoadLevel("Win Screen P1");
         }
-        if ((gameObject.rigidbody2D.velocity.x < BallSpeed)){
-            if ((gameObject.rigidbody2D.velocity.x > (BallSpeed * - 1))){
-                if ((gameObject.rigidbody2D.velocity.x >= 0)){
+        if (gameObject.rigidbody2D.velocity.x < BallSpeed){
+            if (gameObject.rigidbody2D.velocity.x > BallSpeed * - 1){
+                if (gameObject.rigidbody2D.velocity.x >= 0){
                     var HorizontalRestart = BallSpeed;
                     var Velocity = gameObject.rigidbody2D.velocity;
                     Velocity.x = HorizontalRestart;
                     gameObject.rigidbody2D.velocity = Velocity;
                 }
                 else{
-                    if ((gameObject.rigidbody2D.velocity.x < 0)){
+                    if (gameObject.rigidbody2D.velocity.x < 0){
                         var HorizontalRestart = BallSpeed * - 1;
                         var Velocity = gameObject.rigidbody2D.velocity;
                         Velocity.x = HorizontalRestart;
@@ -63,14 +63,14 @@ public class BallScript : MonoBehaviour{
                 }
             }
         }
-        if ((gameObject.rigidbody2D.velocity.x > 35)){
+        if (gameObject.rigidbody2D.velocity.x > 35){
             var HorizontalRestart = 35;
             var Velocity = gameObject.rigidbody2D.velocity;
             Velocity.x = HorizontalRestart;
             gameObject.rigidbody2D.velocity = Velocity;
         }
         else{
-            if ((gameObject.rigidbody2D.velocity.x < -35)){
+            if (gameObject.rigidbody2D.velocity.x < -35){
                 var HorizontalRestart = -35;
                 var Velocity = gameObject.rigidbody2D.velocity;
                 Velocity.x = HorizontalRestart;

@@ -5,7 +5,7 @@ public class BlockScript : MonoBehaviour{
     }
     
     public virtual void CheckCollision (Collision2D collisionInfo){
-        if ((collisionInfo.collider.tag == "Respawn")){
+        if (collisionInfo.collider.tag == "Respawn"){
             Debug.Log("Collision Detected.");
         }
     }
