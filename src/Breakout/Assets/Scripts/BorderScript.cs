@@ -20,13 +20,11 @@ public class BorderScript : MonoBehaviour{
         leftWall.center = new Vector2((mainCam.ScreenToWorldPoint(new Vector3( 0, 0, 0)).x - 0.5f), 0);
         rightWall.size = new Vector2(1, mainCam.ScreenToWorldPoint(new Vector3( 0, (Screen.height * 2), 0)).y);
         rightWall.center = new Vector2((mainCam.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x + 0.5f), 0);
-        var HorizontalWallPlacement = mainCam.ScreenToWorldPoint(new Vector3(250, 0, 0)).x;
         var Position = Player01.position;
-        Position.x = HorizontalWallPlacement;
+        Position.x = mainCam.ScreenToWorldPoint(new Vector3(250, 0, 0)).x;
         Player01.position = Position;
-        HorizontalWallPlacement = mainCam.ScreenToWorldPoint(new Vector3((Screen.width - 250), 0, 0)).x;
         Position = Player02.position;
-        Position.x = HorizontalWallPlacement;
+        Position.x = mainCam.ScreenToWorldPoint(new Vector3((Screen.width - 250), 0, 0)).x;
         Player02.position = Position;
     }
     
